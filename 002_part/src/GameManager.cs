@@ -22,7 +22,7 @@ public class GameManager : MonoBehaviour
 		noOfZombieKilled = 0 ;
 		tournamentScore = "0" ;
 		tournamentPreScore = "0" ;
-
+		Instantiate (playerPrefabs [Game.selectedPlayerIndex]) ;
 	}
 
 	void Start ()

@@ -92,6 +92,7 @@ public class GameOverPopupScript : MonoBehaviour {
 		#endregion
 		
 		GamePlayGUI.instance.UpdateGamePoint(total);
+		Game.SaveGameSettings();
 		GamePlayGUI.instance.DestroyeTutorailObject();
 	}
 	

@@ -16,6 +16,7 @@ public class NativeAlertManager : MonoBehaviour
 	{
 		instance = this;
 		EtceteraManager.alertButtonClicked += OnAlertButtonClicked;
+		EtceteraAndroidManager.alertButtonClickedEvent += OnAlertButtonClicked;
 	}	
 
 	void OnDisable()
