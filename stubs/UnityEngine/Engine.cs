@@ -51,7 +51,7 @@ namespace UnityEngine
 		public static void LoadLevel (string level)
 		{
 			foreach (GameObject go in objects.ToArray ())
-				if (go.transform.parent == null && go.inScene && !go.keep)
+				if (go.transform.parent == null && !go.keep)
 					DestroyNow (go);
 			Application.loadedLevelName = level;
 			Application.loadedLevel = Array.IndexOf (levels, level);
@@ -69,6 +69,32 @@ namespace UnityEngine
 					foreach (Component c in go.components.ToArray ())
 						if (!c.awoken)
 							Wake (c);
+		}
+
+		// An object outside the scene, as a prefab is: it gets no message until it is instantiated.
+		public static GameObject Prefab (string name)
+		{
+			GameObject go = new GameObject (name);
+			go.isPrefab = true;
+			return go;
+		}
+
+		public static List<GameObject> SceneObjects (bool activeOnly)
+		{
+			List<GameObject> found = new List<GameObject> ();
+			foreach (GameObject go in objects)
+				if (go.inScene && (!activeOnly || go.activeInHierarchy))
+					found.Add (go);
+			return found;
+		}
+
+		// Calls the method on each component of the object; false when none has it.
+		public static bool Send (GameObject go, string method, object arg)
+		{
+			bool found = false;
+			foreach (Component c in go.components.ToArray ())
+				found |= Call (c, method, arg);
+			return found;
 		}
 
 		// One frame of 1/30 s of scaled time.

@@ -68,7 +68,12 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component, new()
 		{
-			T c = new T ();
+			return (T)AddComponent (typeof(T));
+		}
+
+		public Component AddComponent (Type type)
+		{
+			Component c = (Component)Activator.CreateInstance (type);
 			c.gameObject = this;
 			c.name = name;
 			components.Add (c);
@@ -92,10 +97,7 @@ namespace UnityEngine
 		public void SendMessage (string methodName) { SendMessage (methodName, null); }
 		public void SendMessage (string methodName, object value)
 		{
-			bool found = false;
-			foreach (Component c in components.ToArray ())
-				found |= Engine.Call (c, methodName, value);
-			if (!found)
+			if (!Engine.Send (this, methodName, value))
 				Debug.Log ("SendMessage " + methodName + " has no receiver on " + name);
 		}
 
