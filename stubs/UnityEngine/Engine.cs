@@ -112,11 +112,13 @@ namespace UnityEngine
 			for (fixedTime += dt; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime) {
 				Time.deltaTime = Time.fixedDeltaTime;
 				foreach (Behaviour b in Live ())
-					Call (b, "FixedUpdate", null);
+					if (b.started)
+						Call (b, "FixedUpdate", null);
 			}
 			Time.deltaTime = dt;
 			foreach (Behaviour b in Live ())
-				Call (b, "Update", null);
+				if (b.started)
+					Call (b, "Update", null);
 			foreach (Timer t in invokes.ToArray ()) {
 				if (t.owner == null)
 					invokes.Remove (t);
@@ -136,7 +138,8 @@ namespace UnityEngine
 			}
 			GUI.labels.Clear ();
 			foreach (Behaviour b in Live ())
-				Call (b, "OnGUI", null);
+				if (b.started)
+					Call (b, "OnGUI", null);
 			foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray ())
 				if (Time.time + 1e-4f >= d.Value) {
 					destroyQueue.Remove (d);
