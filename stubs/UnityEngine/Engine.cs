@@ -104,18 +104,15 @@ namespace UnityEngine
 			float dt = Time.timeScale / 30f;
 			Time.deltaTime = dt;
 			Time.time += dt;
-			foreach (Behaviour b in Live ())
-				if (!b.started) {
-					b.started = true;
-					Call (b, "Start", null);
-				}
 			for (fixedTime += dt; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime) {
 				Time.deltaTime = Time.fixedDeltaTime;
+				StartNew ();
 				foreach (Behaviour b in Live ())
 					if (b.started)
 						Call (b, "FixedUpdate", null);
 			}
 			Time.deltaTime = dt;
+			StartNew ();
 			foreach (Behaviour b in Live ())
 				if (b.started)
 					Call (b, "Update", null);
@@ -150,6 +147,16 @@ namespace UnityEngine
 				pendingLevel = null;
 				LoadLevel (level);
 			}
+		}
+
+		// As in Unity, new behaviours start before the next FixedUpdate step or Update.
+		static void StartNew ()
+		{
+			foreach (Behaviour b in Live ())
+				if (!b.started) {
+					b.started = true;
+					Call (b, "Start", null);
+				}
 		}
 
 		static IEnumerable<Behaviour> Live ()
