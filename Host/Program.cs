@@ -19,6 +19,8 @@ public static class Program
 	// Starts as the player does: the saved progress is read, then the first scene is loaded.
 	public static void Start (string scene, string prefsFile)
 	{
+		// The game is built for Android.
+		Application.platform = RuntimePlatform.Android;
 		PlayerPrefs.Open (prefsFile);
 		Game.LoadGameSettings ();
 		Engine.Reset (0);

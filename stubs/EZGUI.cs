@@ -45,7 +45,7 @@ public class UIScrollList : MonoBehaviour
 
 public class UIButton : MonoBehaviour
 {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, DISABLED }
 	public MonoBehaviour scriptWithMethodToInvoke;
 	public string methodToInvoke = "";
 	public CONTROL_STATE controlState;

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeOutExpo, spring }
+	public enum EaseType { easeOutExpo, spring }
 
 	public static class Defaults
 	{

@@ -154,7 +154,6 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add (new Engine.Timer { owner = this, method = methodName, at = Time.time + time, repeat = repeatRate });
 		}
-		public void CancelInvoke () { Engine.invokes.RemoveAll (t => t.owner == this); }
 		public void CancelInvoke (string methodName) { Engine.invokes.RemoveAll (t => t.owner == this && t.method == methodName); }
 		public void StartCoroutine (IEnumerator routine)
 		{

@@ -7,8 +7,8 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, WindowsEditor, Android, IPhonePlayer }
-	public enum KeyCode { None, A, D, S, W }
+	public enum RuntimePlatform { WindowsEditor, Android }
+	public enum KeyCode { A, D, S, W }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public static class Time
@@ -50,7 +50,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform = RuntimePlatform.Android;
+		public static RuntimePlatform platform;
 		public static int loadedLevel;
 		public static string loadedLevelName;
 		// As in Unity, the new scene comes at the end of the frame.
@@ -87,7 +87,6 @@ namespace UnityEngine
 				}
 		}
 
-		public static bool HasKey (string key) { return values.ContainsKey (key); }
 		public static int GetInt (string key) { return GetInt (key, 0); }
 		public static int GetInt (string key, int defaultValue)
 		{
@@ -95,8 +94,6 @@ namespace UnityEngine
 			return values.ContainsKey (key) && int.TryParse (values [key], out v) ? v : defaultValue;
 		}
 		public static void SetInt (string key, int value) { values [key] = value.ToString (); }
-		public static string GetString (string key) { return values.ContainsKey (key) ? values [key] : ""; }
-		public static void SetString (string key, string value) { values [key] = value; }
 		public static void Save ()
 		{
 			List<string> lines = new List<string> ();
