@@ -220,14 +220,15 @@ namespace UnityEngine
 			return all;
 		}
 
-		internal static void Each (GameObject go, string method, bool enabledOnly)
+		// OnDisable to the enabled behaviours of an active object and its active children.
+		internal static void Disable (GameObject go)
 		{
 			if (!go.inScene || !go.activeInHierarchy)
 				return;
 			foreach (Component c in Tree (go)) {
 				Behaviour b = c as Behaviour;
-				if (c.awoken && (!enabledOnly || (b != null && b.enabled)))
-					Call (c, method, null);
+				if (c.awoken && b != null && b.enabled)
+					Call (c, "OnDisable", null);
 			}
 		}
 
@@ -245,7 +246,7 @@ namespace UnityEngine
 				c.gameObject.components.Remove (c);
 				return;
 			}
-			Each (go, "OnDisable", true);
+			Disable (go);
 			if (go.transform.parent != null)
 				go.transform.parent.children.Remove (go.transform);
 			Mark (go);

@@ -87,7 +87,7 @@ namespace UnityEngine
 			if (active == value)
 				return;
 			if (!value)
-				Engine.Each (this, "OnDisable", true);
+				Engine.Disable (this);
 			active = value;
 			if (value && !Engine.loading && inScene && activeInHierarchy)
 				foreach (Component c in Engine.Tree (this))
