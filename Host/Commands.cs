@@ -123,18 +123,13 @@ public static class Commands
 	static void Screen ()
 	{
 		Console.WriteLine ("scene: " + Application.loadedLevelName);
-		Camera cam = Camera.main;
-		string at = null;
-		float nearest = float.MaxValue;
-		foreach (string screen in Scenes.menuScreens) {
-			GameObject go = GameObject.Find (screen);
-			if (go != null && cam != null && Vector3.Distance (go.transform.position, cam.transform.position) < nearest) {
-				nearest = Vector3.Distance (go.transform.position, cam.transform.position);
-				at = screen;
-			}
-		}
+		List<GameObject> screens = new List<GameObject> ();
+		foreach (string screen in Scenes.menuScreens)
+			if (GameObject.Find (screen) != null)
+				screens.Add (GameObject.Find (screen));
+		GameObject at = Nearest (screens);
 		if (at != null)
-			Console.WriteLine ("screen: " + at);
+			Console.WriteLine ("screen: " + at.name);
 		foreach (GameObject go in Engine.SceneObjects (true)) {
 			TextMesh text = go.GetComponent<TextMesh> ();
 			if (text != null && text.text != "")
@@ -166,6 +161,12 @@ public static class Commands
 				found.Add (go);
 		if (index > 0)
 			return index <= found.Count ? found [index - 1] : null;
+		return Nearest (found);
+	}
+
+	// The one nearest the camera, or the first when there is no camera.
+	static GameObject Nearest (List<GameObject> found)
+	{
 		GameObject best = null;
 		foreach (GameObject go in found)
 			if (best == null || Camera.main != null && Vector3.Distance (go.transform.position, Camera.main.transform.position) < Vector3.Distance (best.transform.position, Camera.main.transform.position))
