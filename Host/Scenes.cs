@@ -73,14 +73,12 @@ public static class Scenes
 		GunSelectorScript selector = Add<GunSelectorScript> ("Gun Selector", guns, 0, -3);
 		string[] gunNames = { "Pistol", "Rifle", "AK47", "Spas", "Shotgun", "M16" };
 		string[] handlers = { "PistolButtonClicked", "RifelButtonClicked", "AkFourtySevenClicked", "SpasButtonClicked", "ShotGunButtonClicked", "MSixteenClicked" };
-		// The pistol's handler punches guns[2] and the AK's guns[0], so their buttons sit there.
-		int[] punched = { 2, 1, 0, 3, 4, 5 };
 		selector.guns = new GameObject[6];
 		selector.gunLevelUnlockText = new TextMesh[6];
 		selector.loackIconImages = new GameObject[6];
 		for (int i = 0; i < 6; i++) {
 			GameObject button = Button (gunNames [i], selector.gameObject, selector, handlers [i], i * 1.5f - 3.75f, 0);
-			selector.guns [punched [i]] = button;
+			selector.guns [i] = button;
 			selector.gunLevelUnlockText [i] = Add<TextMesh> (gunNames [i] + " LV", button, 0, -0.5f);
 			selector.loackIconImages [i] = Obj (gunNames [i] + " Lock", button, 0, 0);
 		}

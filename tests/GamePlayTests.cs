@@ -131,11 +131,13 @@ public class GamePlayTests : GameTest
 	public void PauseStopsTheZombiesUntilContinue ()
 	{
 		Start ("Game Play");
-		Run ("click \"Tap Area\"", "wait 2");
+		Run ("click \"Tap Area\"", "wait 2", "hold Fire 1");
 		Transform zombie = ZombieManager.instance.zombies [0].transform;
 		Vector3 at = zombie.position;
 		Run ("click Pause", "click Pause", "wait 1");
 		Assert.Equal (0, Time.timeScale);
+		Assert.Equal ("2", PauseScreenScript.instance.totalShot.text);
+		Assert.Equal ("0", PauseScreenScript.instance.totalHit.text);
 		Assert.Equal (at, zombie.position);
 		Assert.Single (Engine.SceneObjects (true).FindAll (go => go.name == "Pause Popup(Clone)"));
 		Run ("click Continue", "wait 1");

@@ -94,6 +94,8 @@ public class MainMenuTests : GameTest
 		Assert.NotNull (Find ("AK47 Lock"));
 		Assert.Contains ("screen: Selected Gun Screen", Run ("click Play", "wait 1.5", "click Rifle", "wait 1.5", "screen"));
 		Assert.Equal (1, Find ("gunImage").GetComponent<PackedSprite> ().frame);
+		Run ("click Back", "wait 1.5", "click AK47", "wait 0.2");
+		Assert.True (Find ("AK47").transform.localScale.x > 1);
 	}
 
 	[Fact]

@@ -34,9 +34,7 @@ public class GunSelectorScript : MonoBehaviour {
 	void PistolButtonClicked()
 	{
 		Game.selectedPlayerIndex = 0;
-		// The guns array order differs from the index order: pistol (index 0) punches guns[2] and
-		// AK (index 2) punches guns[0].
-		iTween.PunchScale(guns[2],new Vector3(0.2f,0.2f,0.2f),1);
+		iTween.PunchScale(guns[0],new Vector3(0.2f,0.2f,0.2f),1);
 		SelectedGunScript.instance.SetGunImage();
 		// Clears blockInput before the camera move, as every screen change here does.
 		UIManager.instance.blockInput = false;
@@ -55,7 +53,7 @@ public class GunSelectorScript : MonoBehaviour {
 	void AkFourtySevenClicked()
 	{
 		Game.selectedPlayerIndex = 2;
-		iTween.PunchScale(guns[0],new Vector3(0.2f,0.2f,0.2f),1);
+		iTween.PunchScale(guns[2],new Vector3(0.2f,0.2f,0.2f),1);
 		SelectedGunScript.instance.SetGunImage();
 		UIManager.instance.blockInput = false;
 		MainMenuCameraMovement.instance.MoveCameraTo("Selected Gun Screen");

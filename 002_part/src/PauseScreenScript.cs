@@ -23,10 +23,8 @@ public class PauseScreenScript : MonoBehaviour {
 	void Start()
 	{
 		headShot.text = GameOperationScript.instance.headShot.ToString();
-		// The labels are crossed over: totalHit gets the hit count from GameOperationScript, while
-		// totalShot gets the kill count.
-		totalHit.text = GameOperationScript.instance.totalHit.ToString();
-		totalShot.text = GameManager.noOfZombieKilled.ToString();
+		totalHit.text = GameManager.noOfZombieKilled.ToString();
+		totalShot.text = GameOperationScript.instance.totalshot.ToString();
 		// Shows the saved experience total, not this session's bonus.
 		xpPoint.text = Game.totalXpPoint.ToString();
 		
