@@ -70,7 +70,7 @@ public class GamePlayTests : GameTest
 	}
 
 	[Fact]
-	public void ClearingALevelRanksSavesAndHomeUnlocksTheNext ()
+	public void ClearingALevelRanksSavesAndHomeOrNextUnlocksTheNext ()
 	{
 		Start ("Game Play");
 		Run ("click \"Tap Area\"");
@@ -84,6 +84,15 @@ public class GamePlayTests : GameTest
 		Assert.Equal ("Main Menu", Application.loadedLevelName);
 		Assert.Equal (2, Game.numberOfLevelsUnlocked);
 		Assert.Equal (0, Find ("Level Button(Clone)").GetComponent<LevelButton> ().rankImage.frame);
+
+		// Next from a replayed level unlocks no other; from the highest unlocked it does.
+		LevelManager.currentLevelIndex = 0;
+		Start ("Game Play");
+		Run ("send GameUIController ShowGameFinishedPopup", "wait 1", "click Next", "wait 1");
+		Assert.Equal (1, LevelManager.currentLevelIndex);
+		Assert.Equal (2, PlayerPrefs.GetInt ("LevelsUnlocked"));
+		Run ("send GameUIController ShowGameFinishedPopup", "wait 1", "click Next", "wait 1");
+		Assert.Equal (3, PlayerPrefs.GetInt ("LevelsUnlocked"));
 	}
 
 	[Fact]

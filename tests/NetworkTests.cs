@@ -35,6 +35,7 @@ public class NetworkTests : GameTest
 		Assert.False (AppprixManager.shouldShowTournamentButton);
 		Application.LoadLevel ("Game Play");
 		Assert.Contains ("Error : Cannot Fetch Tournaments", Run ("wait 0.1", "send AppprixManager OnTournamentInfoFetched true"));
+		Assert.True (AppprixManager.shouldShowTournamentButton);
 		Assert.Equal ("15", AppprixManager.GetScoreString ("10", 5));
 		Assert.Throws<FormatException> (() => AppprixManager.GetScoreString ("", 5));
 	}

@@ -40,10 +40,11 @@ public class AppprixManager : MonoBehaviour {
 
     /// <summary>
     /// Receives the flag as text, and only the exact string "true" counts as enabled. The static
-    /// flag is updated only while a listener is subscribed.
+    /// flag is updated even while no listener is subscribed.
     /// </summary>
     void OnTournamentInfoFetched(string showTournamentButton)
     {
+        shouldShowTournamentButton = showTournamentButton == "true";
         if (onTournamentInfoFetched != null)
         {
             if (showTournamentButton == "true")

@@ -31,9 +31,8 @@ public class LetterScript : MonoBehaviour {
 		// 0.017453292 is pi/180, so this converts degrees to radians; the sign is flipped so
 		// positive angles run clockwise.
 		angle *= 0.017453292f*-1f; // now we have angle in radians
-		// Second random flip, independent of randomDirection, so the final direction is random
-		// either way.
-		if(Random.value < 0.5)  
+		// Second random flip, only with randomDirection, so a set direction is kept.
+		if(randomDirection && Random.value < 0.5)  
 		{  
 			direction = -direction;  
 		}

@@ -76,7 +76,9 @@ public class LevelClearScript : MonoBehaviour
 	void NextLevel ()
 	{
 		LevelManager.currentLevelIndex ++ ;
-		Game.numberOfLevelsUnlocked ++ ;
+		// As on Home, only clearing the highest unlocked level unlocks another.
+		if (LevelManager.currentLevelIndex == Game.numberOfLevelsUnlocked)
+			Game.numberOfLevelsUnlocked ++ ;
 		Game.SaveGameSettings () ;
 		GamePlayGUI.instance.RestartGame () ;
 	}
