@@ -47,16 +47,14 @@ public class AppprixManager : MonoBehaviour {
         shouldShowTournamentButton = showTournamentButton == "true";
         if (onTournamentInfoFetched != null)
         {
-            if (showTournamentButton == "true")
+            if (shouldShowTournamentButton)
             {
-                shouldShowTournamentButton = true;
                 Debug.Log("App is Tournament Enabled");
                 onTournamentInfoFetched(true);
             }
             else
             {
                 Debug.Log("App is not Tournament Enabled");
-                shouldShowTournamentButton = false;
                 onTournamentInfoFetched(false);
             }            
         }
