@@ -77,8 +77,6 @@ public class AppprixManager : MonoBehaviour {
     {
         int score = int.Parse(currentScoreString);
         score += increment;
-        currentScoreString = score.ToString();
-
-        return currentScoreString;
+        return score.ToString();
     }
 }

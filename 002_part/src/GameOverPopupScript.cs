@@ -43,8 +43,8 @@ public class GameOverPopupScript : MonoBehaviour {
 		
 		// The last argument staggers each count-up: 1, 2.1, 3.1, 4.1 and 5.1, so the numbers roll
 		// in one at a time.
-		ScrollTextScript.Scroll(headShot,0,((int)GameOperationScript.instance.headShot),1,1);
-		ScrollTextScript.Scroll(totalShot,0,((int)GameOperationScript.instance.totalshot),1,2.1f);
+		ScrollTextScript.Scroll(headShot,0,GameOperationScript.instance.headShot,1,1);
+		ScrollTextScript.Scroll(totalShot,0,GameOperationScript.instance.totalshot,1,2.1f);
 		ScrollTextScript.Scroll(totalHit,0,GameManager.noOfZombieKilled,1,3.1f);
 		
 		// Bonus is 10 to 14, since the int overload of Random.Range excludes its upper bound.

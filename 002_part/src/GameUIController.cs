@@ -77,11 +77,11 @@ public class GameUIController : MonoBehaviour {
 	
 	internal void ShowGameFinishedPopup()
 	{
-		GameObject go = Instantiate(gameFinishPopupPrefab,Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(gameFinishPopupPrefab,Vector3.zero, Quaternion.identity);
 	}
 	
 	internal void ShowGameOverPopup()
 	{
-		GameObject go = Instantiate(gameOverPopupPrefab,Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(gameOverPopupPrefab,Vector3.zero, Quaternion.identity);
 	}
 }

@@ -22,12 +22,12 @@ public class LevelClearScript : MonoBehaviour
 		// level.
 		int rankValue = SetPlayerRank () ;
 		SetCurrentXpPoint (rankValue) ;
-		xpPointText.text = 0.ToString () ;
-		totalHit.text = 0.ToString () ;
-		totalShot.text = 0.ToString () ;
-		headShot.text = 0.ToString () ;
-		ScrollTextScript.Scroll (headShot, 0, (int)GameOperationScript.instance.headShot, 1f, 1f) ;
-		ScrollTextScript.Scroll (totalShot, 0, (int)GameOperationScript.instance.totalshot, 1f, 2.1f) ;
+		xpPointText.text = "0" ;
+		totalHit.text = "0" ;
+		totalShot.text = "0" ;
+		headShot.text = "0" ;
+		ScrollTextScript.Scroll (headShot, 0, GameOperationScript.instance.headShot, 1f, 1f) ;
+		ScrollTextScript.Scroll (totalShot, 0, GameOperationScript.instance.totalshot, 1f, 2.1f) ;
 		ScrollTextScript.Scroll (totalHit, 0, GameManager.noOfZombieKilled, 1f, 3.1f) ;
 		// The old total plus this level's XP is the scroll target for the game point counter.
 		int tempvalue = Game.totalXpPoint + GameManager.currentXpPoint ;
