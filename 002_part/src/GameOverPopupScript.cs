@@ -81,7 +81,7 @@ public class GameOverPopupScript : MonoBehaviour {
 			tournamentScoreLabeltxt.gameObject.SetActive(false);
 		}
 		
-		if(Game.gameType==0 && !Game.isTournamentFound)
+		if(Game.gameType==Game.GameType.Normal && !Game.isTournamentFound)
 				Appprix.PostScore(GameManager.tournamentScore); 
 			else if(Game.gameType == Game.GameType.Tournament)
 				Appprix.PostScore(GameManager.tournamentScore); 

@@ -28,9 +28,8 @@ public class LetterScript : MonoBehaviour {
 		}
 		initialPoint = transform.localPosition;      
 		    	   
-		// 0.017453292 is pi/180, so this converts degrees to radians; the sign is flipped so
-		// positive angles run clockwise.
-		angle *= 0.017453292f*-1f; // now we have angle in radians
+		// The sign is flipped so positive angles run clockwise.
+		angle *= Mathf.Deg2Rad*-1f; // now we have angle in radians
 		// Second random flip, only with randomDirection, so a set direction is kept.
 		if(randomDirection && Random.value < 0.5)  
 		{  
