@@ -36,7 +36,7 @@ public class GamePlayGUI : MonoBehaviour
 	{
 		// Text that reads the player's bullets and health waits 0.1 seconds so the player's Start
 		// has set them.
-		Invoke ("Start1", 0.1f);
+		Invoke ("ShowBulletAndHealth", 0.1f);
 		bulletBarSlider.Value = 1;
 		healthBarSlider.Value = 1;
 		UpdateStats () ;
@@ -70,7 +70,7 @@ public class GamePlayGUI : MonoBehaviour
 		}
 	}
 
-	void Start1 ()
+	void ShowBulletAndHealth ()
 	{
 		remaingBullet.text = PlayerScript.instance.currentBulletCount +"/"+ PlayerScript.instance.maxBulletCount ;
 		remainingHealth.text = PlayerScript.instance.currentHealth + "% - Health";

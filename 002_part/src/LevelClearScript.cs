@@ -30,9 +30,9 @@ public class LevelClearScript : MonoBehaviour
 		ScrollTextScript.Scroll (totalShot, 0, GameOperationScript.instance.totalshot, 1f, 2.1f) ;
 		ScrollTextScript.Scroll (totalHit, 0, GameManager.noOfZombieKilled, 1f, 3.1f) ;
 		// The old total plus this level's XP is the scroll target for the game point counter.
-		int tempvalue = Game.totalXpPoint + GameManager.currentXpPoint ;
+		int total = Game.totalXpPoint + GameManager.currentXpPoint ;
 		ScrollTextScript.Scroll (xpPointText, 0, GameManager.currentXpPoint, 1f, 4.1f) ;
-		GamePlayGUI.instance.UpdateGamePoint (tempvalue) ;
+		GamePlayGUI.instance.UpdateGamePoint (total) ;
 		// The stored rank is overwritten only after the comparison that halves XP.
 		Game.playerRankInLevel [LevelManager.currentLevelIndex] = rankValue ;
 		Game.SaveGameSettings () ;
